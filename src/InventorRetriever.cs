@@ -20,7 +20,7 @@ namespace Plugins.AutoDeskInventor
             return application.GetModulePath().Contains("Inventor.exe", StringComparison.OrdinalIgnoreCase);
         }
 
-        private DocumentInfo GetActiveDocument()
+        protected override DocumentInfo GetActiveDocument()
         {
             dynamic inventor = null;
 
