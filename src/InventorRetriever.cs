@@ -23,12 +23,13 @@ namespace Plugins.AutoDeskInventor
         protected override DocumentInfo GetActiveDocument()
         {
             dynamic inventor = null;
+            dynamic inventorDoc = null;
 
             try
             {
                 inventor = GetObject("Inventor.Application");
 
-                dynamic inventorDoc = ReflectionDynamicWrapperExtension.AsDynamic(inventor).ActiveDocument;
+                inventorDoc = ReflectionDynamicWrapperExtension.AsDynamic(inventor).ActiveDocument;
                 dynamic inventorDocFile = ReflectionDynamicWrapperExtension.AsDynamic(inventorDoc).FullFileName;
 
                 // A null or empty file name means there is no path to report, so no document is
@@ -49,6 +50,10 @@ namespace Plugins.AutoDeskInventor
             }
             finally
             {
+                if (inventorDoc != null)
+                {
+                    Marshal.FinalReleaseComObject(inventorDoc);
+                }
                 if (inventor != null)
                 {
                     // Released in finally so the COM reference is dropped even when reading
